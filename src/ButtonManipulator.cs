@@ -1046,12 +1046,10 @@ public class ButtonManipulator : MonoBehaviour
 				}
 				if(randomStartCorner == 1)
 				{
-					// With side 1 and corner 1 this loop enables hoop 1 and disables hoop 2,
-					// overriding the loop just above in the same frame.
 					for(int i = 0; i < colliderHoop2.Count; i++)
 					{
-						colliderHoop1[i].gameObject.collider.enabled = true;
-						colliderHoop2[i].gameObject.collider.enabled = false;
+						colliderHoop1[i].gameObject.collider.enabled = false;
+						colliderHoop2[i].gameObject.collider.enabled = true;
 					}
 					if(hudScript.counterShot >= 5 && hudScript.counterShot <= 10)
 					{
@@ -1161,7 +1159,7 @@ public class ButtonManipulator : MonoBehaviour
 				if(finalGame)
 				{
 					// In the final, waves counts rounds played. Destroyer only clears finalGame
-					// once waves reaches 5 while the final flag is still set.
+					// once waves reaches 5 (the HUD's exit sets 6) while the final flag is still set.
 					waves++;
 					if(waves <= 4)
 					{
@@ -1543,8 +1541,13 @@ public class ButtonManipulator : MonoBehaviour
 			provisionalHoopCrowd2.transform.position = crowdPositions[1].position;
 			provisionalGo.Add(provisionalHoopCrowd2);
 			// Middle solo has no corner walk. The camera sits at listPos1[5], so that list needs
-			// six entries.
+			// six entries. Both hoops take shots.
 			provisionalCamera.transform.position = listPos1[5].position;
+			for(int i = 0; i < colliderHoop1.Count; i++)
+			{
+				colliderHoop1[i].gameObject.collider.enabled = true;
+				colliderHoop2[i].gameObject.collider.enabled = true;
+			}
 			update2 = true;
 		}
 		// update drives the shot-based camera and hoop logic; middle solo uses update2 instead.
@@ -1588,13 +1591,13 @@ public class ButtonManipulator : MonoBehaviour
 			cameraInMenu.GetComponent<AudioListener>().enabled = true;
 		}
 		// The match flag is only cleared on the last round: twoPlayers after the second turn, the
-		// final after the fifth round.
+		// final after the fifth round or the HUD's exit.
 		if(twoPlayers && waves == 2)
 		{
 			twoPlayers = false;
 			cameraInMenu.GetComponent<AudioListener>().enabled = true;
 		}
-		if(final && waves == 5)
+		if(final && waves >= 5)
 		{
 			finalGame = false;
 			cameraInMenu.GetComponent<AudioListener>().enabled = true;
@@ -1626,7 +1629,7 @@ public class ButtonManipulator : MonoBehaviour
 
 	/// <summary>
 	/// Final and wave rounds add up across rounds, guarded by oncePlusScore because this runs only
-	/// once per round. Other modes overwrite the stored result.
+	/// once per round, and the wave totals follow. Other modes overwrite the stored result.
 	/// </summary>
 	public void SaveDataInGame(int score, int timer, int perfects)
 	{
@@ -1637,6 +1640,7 @@ public class ButtonManipulator : MonoBehaviour
 				scoreSaved += score;
 				timerSaved += timer;
 				perfectsSaved += perfects;
+				PlusForWaves();
 				oncePlusScore = true;
 			}
 		}

@@ -54,9 +54,9 @@ public class ChangeCharacterVs : MonoBehaviour {
 				//Player 1 face
 				this.renderer.enabled = true;
 				if(buttonScript.buttonPressedStr == "final"){
-					// A tie counts the same as the rival scoring more: scoreSaved <= vsScore picks
-					// the first texture of the pair.
-					if(buttonScript.scoreSaved <= scoreScript.vsSombraScript.vsScore) this.renderer.material.mainTexture = happySadList[10];
+					// A tie is the player's win, as ScoreManipulator counts it: only scoreSaved <
+					// vsScore picks the first texture of the pair.
+					if(buttonScript.scoreSaved < scoreScript.vsSombraScript.vsScore) this.renderer.material.mainTexture = happySadList[10];
 					else this.renderer.material.mainTexture = happySadList[11];
 				}
 				else {
@@ -64,23 +64,23 @@ public class ChangeCharacterVs : MonoBehaviour {
 					// mark 8 and 9, and the final uses 10 and 11. An unknown name leaves the
 					// texture unchanged.
 					if(modeScript.nameVs == "johnny") {
-						if(buttonScript.scoreSaved <= scoreScript.vsSombraScript.vsScore) this.renderer.material.mainTexture = happySadList[0];
+						if(buttonScript.scoreSaved < scoreScript.vsSombraScript.vsScore) this.renderer.material.mainTexture = happySadList[0];
 						else this.renderer.material.mainTexture = happySadList[1];
 					}
 					if(modeScript.nameVs == "emma") {
-						if(buttonScript.scoreSaved <= scoreScript.vsSombraScript.vsScore) this.renderer.material.mainTexture = happySadList[2];
+						if(buttonScript.scoreSaved < scoreScript.vsSombraScript.vsScore) this.renderer.material.mainTexture = happySadList[2];
 						else this.renderer.material.mainTexture = happySadList[3];
 					}
 					if(modeScript.nameVs == "lenny") {
-						if(buttonScript.scoreSaved <= scoreScript.vsSombraScript.vsScore) this.renderer.material.mainTexture = happySadList[4];
+						if(buttonScript.scoreSaved < scoreScript.vsSombraScript.vsScore) this.renderer.material.mainTexture = happySadList[4];
 						else this.renderer.material.mainTexture = happySadList[5];
 					}
 					if(modeScript.nameVs == "nick") {
-						if(buttonScript.scoreSaved <= scoreScript.vsSombraScript.vsScore) this.renderer.material.mainTexture = happySadList[6];
+						if(buttonScript.scoreSaved < scoreScript.vsSombraScript.vsScore) this.renderer.material.mainTexture = happySadList[6];
 						else this.renderer.material.mainTexture = happySadList[7];
 					}
 					if(modeScript.nameVs == "mark") {
-						if(buttonScript.scoreSaved <= scoreScript.vsSombraScript.vsScore) this.renderer.material.mainTexture = happySadList[8];
+						if(buttonScript.scoreSaved < scoreScript.vsSombraScript.vsScore) this.renderer.material.mainTexture = happySadList[8];
 						else this.renderer.material.mainTexture = happySadList[9];
 					}
 				}

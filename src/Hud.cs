@@ -156,7 +156,7 @@ public class Hud : MonoBehaviour {
 		if(canShoot){
 			ballInPreview=GameObject.FindWithTag("BallPreview");
 			// Shots with index 4, 9, 14, 19 and 24, which is every fifth ball, show the special
-			// material in the preview.
+			// material in the preview, and the ball thrown from it is the special one (layer 10).
 			if(counterShot==4 || counterShot==9 || counterShot==14 || counterShot==19 || counterShot==24)
 			ballInPreview.renderer.material=specialBall;
 			else
@@ -172,7 +172,8 @@ public class Hud : MonoBehaviour {
 						//RAFAGA OF 25 BALLS
 						if(counterShot<=24){
 							pressed=true;
-							Instantiate(ball,transform.position+transform.forward*0.25f,ball.transform.rotation);
+							GameObject thrown=(GameObject)Instantiate(ball,transform.position+transform.forward*0.25f,ball.transform.rotation);
+							if(ballInPreview.renderer.material==specialBall){thrown.layer=10;thrown.renderer.material=specialBall;}
 							hands.SetActiveRecursively(false);
 							cuente=true;
 							canShoot=false;
