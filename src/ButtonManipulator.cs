@@ -1070,9 +1070,9 @@ public class ButtonManipulator : MonoBehaviour
 				}
 			}
 			// Phase one of the end-of-round sequence. After 25 shots, wait a little over 3 s,
-			// store the result, then hand over to permitDestroy. Each mode flag has its own copy
-			// of this wait.
-			if(hudScript.counterShot >= 25)
+			// store the result, then hand over to permitDestroy, which alone counts from then on.
+			// Each mode flag has its own copy of this wait.
+			if(hudScript.counterShot >= 25 && !permitDestroy)
 			{
 				if(finalGame)
 				{

@@ -62,12 +62,23 @@ public class Play
 		return Do("click ShootZone") + Do(scores ? "in" : "wait 0", "wait 1.02");
 	}
 
-	/// <summary>Throws the round's balls, the first ones in, then waits for the score to be saved and the menu.</summary>
-	public void Round(int balls, int inHoop)
+	/// <summary>
+	/// Throws the round's 25 balls, all perfect, sending in those that keep the score within the
+	/// target (every fifth ball is worth 2), then waits for the score to be saved and the menu.
+	/// </summary>
+	public string Round(int target)
 	{
-		for (int i = 0; i < balls; i++) Throw(scores: i < inHoop);
-		Do("wait 7");
+		int score = 0;
+		for (int i = 0; i < 25; i++) {
+			int worth = i % 5 == 4 ? 2 : 1;
+			bool scores = score + worth <= target;
+			Throw(scores: scores);
+			if (scores) score += worth;
+		}
+		return Do("wait 7");
 	}
+
+	public string Position(string name) => Show(name).Split("position ")[1].Trim();
 
 	/// <summary>Runs the example program as a child process.</summary>
 	public static (string output, int exit) Child(string save, string input)
