@@ -10,7 +10,7 @@ using UnityEngine;
 public class Host
 {
 	readonly TextWriter output;
-	GameObject lastCarried;
+	GameObject lastBall, lastBallHoop, lastCarried;
 
 	public Host(TextWriter output, int width = 1920, int height = 1080, int seed = 0, string save = "save")
 	{
@@ -20,8 +20,8 @@ public class Host
 		Application.persistentDataPath = Path.GetFullPath(save);
 		Levels.Register();
 		Engine.LoadLevel(0);
-		Engine.Frame();
-		Engine.Frame();
+		Frame();
+		Frame();
 	}
 
 	public static int Main(string[] args)
@@ -57,11 +57,11 @@ public class Host
 			case "click" when words.Length == 2: Click(words[1]); break;
 			case "tap" when words.Length == 3:
 				Engine.Click(float.Parse(words[1]), Screen.height - float.Parse(words[2]));
-				Engine.Frame();
-				Engine.Frame();
+				Frame();
+				Frame();
 				break;
 			case "wait" when words.Length == 2:
-				for (int i = (int)Math.Round(double.Parse(words[1]) / Engine.step); i > 0; i--) Engine.Frame();
+				for (int i = (int)Math.Round(double.Parse(words[1]) / Engine.step); i > 0; i--) Frame();
 				break;
 			case "in": In(); break;
 			case "show" when words.Length == 1: Show(); break;
@@ -91,28 +91,38 @@ public class Host
 			output.WriteLine($"click at {p.x:0},{Screen.height - p.y:0}");
 		}
 		else output.WriteLine($"no {name} on the screen");
-		Engine.Frame();
-		Engine.Frame();
+		Frame();
+		Frame();
 	}
 
-	/// <summary>Physics is not rebuilt: the last ball thrown goes through the hoop the game camera faces.</summary>
+	/// <summary>Runs a frame, and notes a newly thrown ball with the hoop the game camera faces as it leaves.</summary>
+	void Frame()
+	{
+		Engine.Frame();
+		var ball = Engine.Objects.LastOrDefault(o => o.name == "Ball(Clone)");
+		var cam = GameObject.FindWithTag("CameraInGame");
+		if (ball == null || ball == lastBall || cam == null) return;
+		lastBall = ball;
+		lastBallHoop = new[] { GameObject.FindWithTag("Hoop1"), GameObject.FindWithTag("Hoop2") }.Where(h => h != null)
+			.OrderByDescending(h => Vector3.Dot(cam.transform.forward, (h.transform.position - cam.transform.position).normalized)).FirstOrDefault();
+	}
+
+	/// <summary>Physics is not rebuilt: the last ball thrown goes through the hoop the game camera faced as it left.</summary>
 	void In()
 	{
-		var cam = GameObject.FindWithTag("CameraInGame");
-		var ball = Engine.Objects.LastOrDefault(o => o.name == "Ball(Clone)");
-		if (cam == null || ball == null || ball == lastCarried) {
+		var ball = lastBall;
+		var hoop = lastBallHoop;
+		if (ball == null || hoop == null || ball == lastCarried) {
 			output.WriteLine("no ball in the air");
 			return;
 		}
 		lastCarried = ball;
-		var hoop = new[] { GameObject.FindWithTag("Hoop1"), GameObject.FindWithTag("Hoop2") }
-			.OrderByDescending(h => Vector3.Dot(cam.transform.forward, (h.transform.position - cam.transform.position).normalized)).First();
 		output.WriteLine($"the ball goes through {hoop.name}");
 		foreach (var part in Engine.Objects.Where(o => o.transform.parent == hoop.transform && o.collider != null && o.collider.enabled)) {
 			if (part.GetComponent<HoopTrigger>() != null) Engine.Send(part, "OnTriggerEnter", ball.collider);
 			if (part.GetComponent<SoundHoop>() != null) Engine.Send(part, "OnCollisionEnter", new Collision(ball.collider));
 		}
-		Engine.Frame();
+		Frame();
 	}
 
 	void Show()
