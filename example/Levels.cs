@@ -80,7 +80,6 @@ public static class Levels
 		menuCam.AddComponent<Camera>();
 		Source(menuCam);
 		bm.audioList = menuCam.AddComponent<AudioListener>();
-		bm.cameraInMenu = menuCam;
 		bm.channelCount = 4;
 		bm.clips = new[] { Clip("click"), Clip("button"), Clip("coins"), Clip("notEnough"), Clip("menuMusic", 60) };
 		bm.skin1 = Skin();
@@ -140,7 +139,7 @@ public static class Levels
 		// Coins and the walls.
 		var coins = Obj("Coins", -6, -4.5f, 1, m);
 		bm.coinsGo = coins;
-		bm.coinsScript = coins.AddComponent<Coins>();
+		coins.AddComponent<Coins>();
 		var coinText = Obj("CoinText", -6, -4.5f, 0, m);
 		Text(coinText);
 		coinText.AddComponent<CoinText>().coins = coins;
@@ -239,7 +238,7 @@ public static class Levels
 			t.animationList = new List<string> { "@NetSwing", "@NetShake" };
 			t.net = net; t.good = good; t.tribunaOne = stands1; t.tribunatwo = stands2;
 			Source(trigger);
-			var box = Box(trigger, 0.5f, 0.2f, 0.5f); box.isTrigger = true;
+			var box = Box(trigger, 0.5f, 0.2f, 0.5f);
 			var rim = Obj("Rim" + (id + 1), 0, 0, 0, hoop.transform);
 			rim.AddComponent<SoundHoop>().plaf = plaf;
 			Source(rim);

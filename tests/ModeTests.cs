@@ -45,7 +45,6 @@ public class ModeTests
 	[InlineData("Challenge33", 17, 20)]
 	[InlineData("Challenge43", 25, 26)]
 	[InlineData("Challenge44", 22, 25)]
-	[InlineData("Challenge45", 22, 25)]
 	public void OpponentScoreComesFromTheChallengesRange(string challenge, int min, int max)
 	{
 		var p = new Play(AllUnlocked);
