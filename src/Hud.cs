@@ -327,7 +327,7 @@ public class Hud : MonoBehaviour {
 					buttonsScript.permitDestroy=true;
 				}
 			}
-			buttonsScript.permitDestroy=true;
+			timerGame=0;
 		}
 		}
 	}

@@ -105,6 +105,22 @@ public class RoundTests
 		Assert.Contains("texture ouch", p.Do("show"));
 	}
 
+	[Fact]
+	public void RoundThatRunsOutOfTimeKeepsItsScoreAndTheClockStopsAtZero()
+	{
+		var p = new Play();
+		p.Start("Challenge30", "Play");
+		p.Throw();
+		p.Throw();
+		p.Do("wait 60");
+		Assert.Equal("0", p.Text("CourtTimer"));
+		Assert.Contains("Saving score...", p.Do("wait 1", "show"));
+		Assert.Equal("0", p.Text("CourtTimer"));
+		Assert.Contains("destroyed: GameCamera(Clone)", p.Do("wait 3"));
+		Assert.Equal("2", p.Text("ScoreScore"));
+		Assert.Equal("0", p.Text("ScoreTime"));
+	}
+
 	[Theory]
 	[InlineData(0, 0)]
 	[InlineData(0, 1)]
