@@ -826,8 +826,8 @@ public class ButtonManipulator : MonoBehaviour
 					}
 					entireMenu.animation.Play("@ModeToScore");
 				}
-				// Leaving the score screen banks the earned coins, resets the firework and result
-				// state, and saves.
+				// Leaving the score screen restarts the menu music that Play stopped, banks the
+				// earned coins, resets the firework and result state, and saves.
 				if(buttonPressed.id == -10)
 				{
 					int p = 0;
@@ -837,6 +837,7 @@ public class ButtonManipulator : MonoBehaviour
 						appnextAndroid.showPopupInActivity("YOUR_APPNEXT_PLACEMENT_ID");
 					}
 					if(!muteSound){PlaySound(0, false, 1);}
+					if(!muteSound){PlaySound(4, true, 0.5f);}
 					coinsScript.EarnCoins(scoreScript.coinsEarned);
 					fireworkScript.once = false;
 					fireworkScript.timer = 0;
@@ -1569,6 +1570,7 @@ public class ButtonManipulator : MonoBehaviour
 			{
 				Destroy(provisionalGo[i].gameObject);
 			}
+			provisionalGo.Clear();
 		}
 		if(vs && rivalVs != null)
 		{
@@ -1612,6 +1614,7 @@ public class ButtonManipulator : MonoBehaviour
 				
 				Destroy(provisionalGo[i].gameObject);
 			}
+			provisionalGo.Clear();
 		}
 		if(rivalVs != null && provisionalVs != null)
 		{
@@ -1712,6 +1715,7 @@ public class ButtonManipulator : MonoBehaviour
 		PreviewLabs.PlayerPrefs.SetBool("buyButton14", buyButton14);
 		PreviewLabs.PlayerPrefs.SetBool("buyButton15", buyButton15);
 		PreviewLabs.PlayerPrefs.SetBool("buyButton16", buyButton16);
+		PreviewLabs.PlayerPrefs.Flush();
 	}
 
 	void LoadGame()

@@ -107,11 +107,11 @@ public class Hud : MonoBehaviour {
 	void Update () {
 		if(buttonsScript.muteSound){
 			for(var c=0;c<channelCount;c++){
-				audio.mute=true;
+				_channels[c].mute=true;
 			}
 		}else{
 			for(var c=0;c<channelCount;c++){
-				audio.mute=false;
+				_channels[c].mute=false;
 			}
 		}
 		//Checking if the game is going to start
@@ -992,10 +992,9 @@ public class Hud : MonoBehaviour {
 	
 	//SILENCE SOUNDS
 	public void SilenceAudioSource(){
-		var nextChannelId = FindChannel();
-		if (nextChannelId == -1) return;
-		_channels[nextChannelId].Stop();
-		
+		for(var c=0;c<channelCount;c++){
+			_channels[c].Stop();
+		}
 	}
 	
 	public void ResumeAudioSource(){

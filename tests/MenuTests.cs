@@ -163,6 +163,7 @@ public class MenuTests
 		p.Do("click Challenges", "click Lock" + lockNumber, "click Yes");
 		Assert.Equal((6000 - price).ToString(), p.Text("CoinText"));
 		Assert.Contains("destroyed: Lock" + lockNumber, p.Printed);
+		Assert.Contains("coins=" + (6000 - price), File.ReadAllLines(Path.Combine(p.Save, "PlayerPrefs.txt")));
 	}
 
 	[Fact]
