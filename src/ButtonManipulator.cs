@@ -182,7 +182,7 @@ public class ButtonManipulator : MonoBehaviour
 		_channels = new List<AudioSource> ();
 		for(int i = 0; i < channelCount; ++i)
 		{
-			_channels.Add (cameraInMenu.AddComponent<AudioSource>() as AudioSource);
+			_channels.Add (cameraInMenu.AddComponent<AudioSource>());
 		}
 		modeChangeScript = modeChangeWall.GetComponent<ModeChange>();
 		coinsScript = coinsGo.GetComponent<Coins>();
