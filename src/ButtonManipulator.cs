@@ -5,7 +5,7 @@ using UnityEngine;
 public class ButtonManipulator : MonoBehaviour
 {
 	public AudioListener audioList;
-	RaycastHit ray;
+	RaycastHit hit;
 	public ButtonsId buttonPressed;
 	public ButtonsId prevButtonPressed;
 	public List<Material> courtMaterials = new List<Material>();
@@ -227,12 +227,12 @@ public class ButtonManipulator : MonoBehaviour
 		optionWall.renderer.material.mainTexture = optionList[optionIndex];
 		if(Input.GetMouseButtonDown(0) && allowUsingMenu)
 		{
-			Ray w = Camera.mainCamera.ScreenPointToRay(Input.mousePosition);
-			if(Physics.Raycast(w, out ray))
+			Ray ray = Camera.mainCamera.ScreenPointToRay(Input.mousePosition);
+			if(Physics.Raycast(ray, out hit))
 			{
-				if(ray.collider.gameObject!= null)
+				if(hit.collider.gameObject!= null)
 				{
-					buttonPressed = ray.collider.gameObject.GetComponent<ButtonsId>();
+					buttonPressed = hit.collider.gameObject.GetComponent<ButtonsId>();
 				}
 				// Buttons are told apart by ButtonsId.id or by ButtonsId.Mode. Several tests can
 				// match one click, and they are checked in this order.

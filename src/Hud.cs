@@ -6,7 +6,7 @@ public class Hud : MonoBehaviour {
 	public GameObject buttonManipulator;
 	public ButtonManipulator buttonsScript;
 	public GameObject hands;
-	private RaycastHit ray;
+	private RaycastHit hit;
 
 	//INGAME INTERFAZ
 	public Texture2D cover,GetPrepared;
@@ -165,10 +165,10 @@ public class Hud : MonoBehaviour {
 			//PRESS OR PAUSE
 			if(!pause)
 			if(Input.GetMouseButtonDown(0)){
-				Ray collider=camera.ScreenPointToRay(Input.mousePosition);
-				if(Physics.Raycast(collider,out ray)){
+				Ray ray=camera.ScreenPointToRay(Input.mousePosition);
+				if(Physics.Raycast(ray,out hit)){
 					// A click fires only if the ray hits an object on layer 11.
-					if(ray.collider.gameObject.layer==11){
+					if(hit.collider.gameObject.layer==11){
 						//RAFAGA OF 25 BALLS
 						if(counterShot<=24){
 							pressed=true;
