@@ -233,24 +233,24 @@ public class ChangesManipulator : MonoBehaviour {
 	}
 
 	void WaitAndDestroy() {
-		// Unity's overloaded == also counts a destroyed object as null, so objects never spawned
+		// Unity's overloaded != also counts a destroyed object as null, so objects never spawned
 		// in this round are skipped.
-		if(!(provCamera == null)) {
+		if(provCamera != null) {
 			Destroy(provCamera.gameObject);
 		}
-		if(!(provTable1 == null)) {
+		if(provTable1 != null) {
 			Destroy(provTable1.gameObject);
 		}
-		if(!(provTable2 == null)) {
+		if(provTable2 != null) {
 			Destroy(provTable2.gameObject);
 		}
-		if(!(provCrowdHoop1 == null)) {
+		if(provCrowdHoop1 != null) {
 			Destroy(provCrowdHoop1.gameObject);
 		}
-		if(!(provCrowdHoop2 == null)) {
+		if(provCrowdHoop2 != null) {
 			Destroy(provCrowdHoop2.gameObject);
 		}
-		if(!(provCrowdMiddle == null)) {
+		if(provCrowdMiddle != null) {
 			Destroy(provCrowdMiddle.gameObject);
 		}
 		// Clearing gameStarted stops Update, and resetting the flags lets the next game start
