@@ -223,13 +223,13 @@ public class Hud : MonoBehaviour {
 				if(!inMax){
 					// Speed is in units per second. At normal (550) one sweep of 185 units takes
 					// about 0.34 s, at easy (350) about 0.53 s, at pro (800) about 0.23 s.
-					if(mover<=85)
+					if(mover<=max)
 						mover+=Time.deltaTime*speed;
 					else
 						inMax=true;
 				}						
 				if(inMax){
-					if(mover>=-100)
+					if(mover>=min)
 						mover+=Time.deltaTime*-speed;
 					else
 						inMax=false;
