@@ -31,13 +31,13 @@ public class HoopTrigger : MonoBehaviour {
 	private GameObject buttons;
 	private ButtonManipulator buttonScript;
 	
-	private AudioSource tOneSource, tWoSource;
+	private AudioSource tOneSource, tTwoSource;
 	private int shout;
 	// Use this for initialization
 	void Start () {
 		coinsScript = coins.GetComponent<Coins>();
 		tOneSource = tribunaOne.GetComponent<AudioSource>();
-		tWoSource = tribunatwo.GetComponent<AudioSource>();
+		tTwoSource = tribunatwo.GetComponent<AudioSource>();
 		buttons = GameObject.FindWithTag("ButtonsManipulator");
 		buttonScript = buttons.GetComponent<ButtonManipulator>();
 	}
@@ -56,12 +56,12 @@ public class HoopTrigger : MonoBehaviour {
 		// The mute state is applied on each trigger, so a toggle takes effect at the next shot.
 		if(buttonScript.muteSound) {
 			audio.mute = true;
-			tWoSource.mute = true;
+			tTwoSource.mute = true;
 			tOneSource.mute = true;
 		}
 		else {
 			audio.mute = false;
-			tWoSource.mute = false;
+			tTwoSource.mute = false;
 			tOneSource.mute = false;
 		}
 		
@@ -85,10 +85,10 @@ public class HoopTrigger : MonoBehaviour {
 			shout = Random.Range(0,3);
 			if(shout == 1) {
 				tOneSource.clip = good;
-				tWoSource.clip = good;
+				tTwoSource.clip = good;
 				tOneSource.volume = 0.2f;
-				tWoSource.volume = 0.2f;
-				tWoSource.Play();
+				tTwoSource.volume = 0.2f;
+				tTwoSource.Play();
 				tOneSource.Play();
 			}
 			
@@ -101,10 +101,10 @@ public class HoopTrigger : MonoBehaviour {
 			shout = Random.Range(0,3);
 			if(shout == 1) {
 				tOneSource.clip = good;
-				tWoSource.clip = good;
+				tTwoSource.clip = good;
 				tOneSource.volume = 0.2f;
-				tWoSource.volume = 0.2f;
-				tWoSource.Play();
+				tTwoSource.volume = 0.2f;
+				tTwoSource.Play();
 				tOneSource.Play();
 			}
 			animationRandom = Random.Range(0,2);

@@ -21,13 +21,13 @@ public class Hud : MonoBehaviour {
 	public float mover;
 	public GameObject ball;
 	private bool inMax;
-	//I is used to cuente time to next shoot
+	//timeSinceShot is used to cuente time to next shoot
 	private float speed;
 	public bool pressed;
 	private bool canShoot;
 	private bool cuente;
 	public float timerToStart;
-	private float i;
+	private float timeSinceShot;
 	private bool started;
 	
 	//MOTIVATE PLAYER
@@ -195,15 +195,15 @@ public class Hud : MonoBehaviour {
 		if(cuente){
 			// One second of cooldown after each shot. Rating flags are cleared and the bar is
 			// released only when it ends.
-			if(i<1){
+			if(timeSinceShot<1){
 				pressed=true;
-				i+=Time.deltaTime;
+				timeSinceShot+=Time.deltaTime;
 			}
 			
 			else{
 				pressed=false;
 				hands.SetActiveRecursively(true);
-				i=0; 
+				timeSinceShot=0; 
 				cuente=false;
 				canShoot=true;
 				perfect=false;
