@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>shared/JOBS.md 1 to 8, played through the example's levels.</summary>
+/// <summary>The start and the menu: pages, difficulty, sound, links, exit, locks and challenges, played through the example's levels.</summary>
 public class MenuTests
 {
 	[Fact]

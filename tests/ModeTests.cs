@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>shared/JOBS.md 11 to 15: versus, two players, wave, middle and final.</summary>
+/// <summary>Versus, two players, wave, middle and final.</summary>
 public class ModeTests
 {
 	const string AllUnlocked = "buyButton2=true buyButton3=true buyButton6=true buyButton8=true buyButton13=true buyButton14=true buyButton15=true buyButton16=true";

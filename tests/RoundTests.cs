@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>shared/JOBS.md 9, 10 and 16, and the rules a round rests on.</summary>
+/// <summary>A 30-points round, the score screen and the in-round controls, and the rules a round rests on.</summary>
 public class RoundTests
 {
 	[Fact]
